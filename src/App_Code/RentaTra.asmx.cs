@@ -31,7 +31,7 @@ namespace WebServiceProjectSample
             // The document stays synchronized with the DataSet, so the root element is named
             // "NewDataSet" and each Employee row appears as a "Table" child element.
             XmlDataDocument xdoc = new XmlDataDocument(ds);
-            XmlElement root = xdoc.DocumentElement;           
+            XmlElement root = xdoc.DocumentElement ?? xdoc.CreateElement(ds.DataSetName);           
             // When the table is empty, the root has no child rows.
             return root;
         }
