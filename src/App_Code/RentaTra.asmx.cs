@@ -20,7 +20,7 @@ namespace WebServiceProjectSample
         {
             // A missing "dbconnection" entry makes the indexer return null, so ToString throws
             // before any connection is made.
-            SqlConnection cnx = new SqlConnection(ConfigurationManager.ConnectionStrings["dbconnection"].ToString());
+            using (SqlConnection cnx = new SqlConnection(ConfigurationManager.ConnectionStrings["dbconnection"].ToString())) {
             cnx.Open();
             SqlCommand cmd = new SqlCommand("select * from Employee", cnx);
             cmd.ExecuteNonQuery();            
@@ -33,7 +33,7 @@ namespace WebServiceProjectSample
             XmlDataDocument xdoc = new XmlDataDocument(ds);
             XmlElement root = xdoc.DocumentElement ?? xdoc.CreateElement(ds.DataSetName);           
             // When the table is empty, the root has no child rows.
-            return root;
+            return root; }
         }
     }
 }
